@@ -1,0 +1,34 @@
+/*
+ * Retry and back buttons. tryagain hides its panel, sets timeScale back to 1 so the reloaded scene
+ * is not left frozen, and reloads the current scene by build index. backToMap loads the map scene.
+ */
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+
+public class TryAgain : MonoBehaviour
+{
+    public GameObject TryAgainUI;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    public void tryagain()
+    {
+        TryAgainUI.SetActive(false);
+        Time.timeScale = 1f;
+        SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().buildIndex);
+    }
+    public void backToMap()
+    {
+        SceneManager.LoadSceneAsync("MapScene");
+    }
+}
