@@ -1,6 +1,7 @@
 /*
  * Retry and back buttons. tryagain hides its panel, sets timeScale back to 1 so the reloaded scene
- * is not left frozen, and reloads the current scene by build index. backToMap loads the map scene.
+ * is not left frozen, and reloads the current scene by build index. backToMap sets timeScale back to
+ * 1 likewise and loads the map scene.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -29,6 +30,7 @@ public class TryAgain : MonoBehaviour
     }
     public void backToMap()
     {
+        Time.timeScale = 1f;
         SceneManager.LoadSceneAsync("MapScene");
     }
 }
