@@ -37,9 +37,18 @@ public class PlayerController : MonoBehaviour
         }
 
          Move = Input.GetAxis("Horizontal");
-
-        if (Input.GetKeyDown(KeyCode.Space))
+        if (left)
         {
+            Move = -1;
+        }
+        else if (right)
+        {
+            Move = 1;
+        }
+
+        if (Input.GetKeyDown(KeyCode.Space) || jump)
+        {
+            jump = false;
             Jump();
         }
          IsJumpThrow();
