@@ -17,13 +17,16 @@ public static class Host
     public const float frame = 0.125f;
     public static bool quit;
 
+    static Host()
+    {
+        Engine.buildOrder = Scenes.buildOrder;
+        SceneManager.sceneLoaded += Scenes.Lay;
+        Application.quitting += () => quit = true;
+    }
+
     public static string Start(string scene)
     {
         quit = false;
-        Engine.buildOrder = Scenes.buildOrder;
-        SceneManager.sceneLoaded -= Scenes.Lay;
-        SceneManager.sceneLoaded += Scenes.Lay;
-        Application.quitting += () => quit = true;
         SceneManager.LoadSceneAsync(scene);
         Engine.Frame(frame);
         return Screen();
@@ -35,7 +38,7 @@ public static class Host
         string said = "";
         Action release = null;
         string name = words.Length > 1 ? words[1] : "";
-        float value = words.Length > 2 ? float.Parse(words[2], CultureInfo.InvariantCulture) : 0f;
+        float value = Number(words, 2);
         GameObject found = GameObject.Find(name);
         switch (words.Length > 0 ? words[0] : "")
         {
@@ -63,10 +66,10 @@ public static class Host
                 Contact(found, false);
                 break;
             case "place" when found != null && words.Length > 3:
-                found.transform.position = new Vector2(value, float.Parse(words[3], CultureInfo.InvariantCulture));
+                found.transform.position = new Vector2(value, Number(words, 3));
                 break;
             case "wait":
-                Wait(float.Parse(name, CultureInfo.InvariantCulture));
+                Wait(Number(words, 1));
                 break;
             default:
                 said = "nothing to do for '" + line + "' here\n";
@@ -76,6 +79,12 @@ public static class Host
         string screen = said + Screen();
         release?.Invoke();
         return screen;
+    }
+
+    static float Number(string[] words, int index)
+    {
+        float.TryParse(words.Length > index ? words[index] : "", NumberStyles.Float, CultureInfo.InvariantCulture, out float number);
+        return number;
     }
 
     static void Wait(float seconds)

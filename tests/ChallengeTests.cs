@@ -22,7 +22,9 @@ public class ChallengeTests
             Assert.Contains("Seconds: 20\nImage: question", screen);
             Assert.Contains("Hint: button", screen);
             seen.Add(Question(screen));
-            Assert.Contains(card == 3 ? "B: RGBA(1.000, 0.000, 0.000" : "A: RGBA(0.000, 1.000, 0.000", Host.Run(card == 3 ? "click B" : "click A"));
+            screen = Host.Run(card == 3 ? "click B" : "click A");
+            Assert.Contains(card == 3 ? "B: RGBA(1.000, 0.000, 0.000" : "A: RGBA(0.000, 1.000, 0.000", screen);
+            Assert.Contains(card == 3 ? "WrongSound: playing" : "RightSound: playing", screen);
             screen = Host.Run("wait 0.25");
             Assert.Contains("Card" + card + ": button locked", screen);
             Assert.Contains(card == 5 ? "OpenDoor: button\n" : "OpenDoor: button locked", screen);
