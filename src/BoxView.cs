@@ -32,9 +32,8 @@ public class BoxView : MonoBehaviour
         if (mObj != null)
         {
             mScorce = mObj.GetComponent<AudioSource>();
+            mScorce.Play();
         }
-        
-        mScorce.Play();
     }
 
     // Update is called once per frame
@@ -56,7 +55,7 @@ public class BoxView : MonoBehaviour
                 }
                 gameObject.GetComponent<Inventory>().UpdateGUI();
                 VideoOneUI.SetActive(true);
-                mScorce.Pause();
+                mScorce?.Pause();
                 Time.timeScale = 0f;
             }
         }
@@ -71,7 +70,7 @@ public class BoxView : MonoBehaviour
                 }
                 gameObject.GetComponent<Inventory>().UpdateGUI();
                 VideoTwoUI.SetActive(true);
-                mScorce.Pause();
+                mScorce?.Pause();
                 Time.timeScale = 0f;
             }
         }
@@ -86,7 +85,7 @@ public class BoxView : MonoBehaviour
                 }
                 gameObject.GetComponent<Inventory>().UpdateGUI();
                 VideoThreeUI.SetActive(true);
-                mScorce.Pause();
+                mScorce?.Pause();
                 Time.timeScale = 0f;
             }
         }
@@ -101,7 +100,7 @@ public class BoxView : MonoBehaviour
                 }
                 gameObject.GetComponent<Inventory>().UpdateGUI();
                 VideoFourUI.SetActive(true);
-                mScorce.Pause();
+                mScorce?.Pause();
                 Time.timeScale = 0f;
             }
         }

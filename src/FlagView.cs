@@ -36,9 +36,8 @@ public class FlagView : MonoBehaviour
         if (mObj != null)
         {
             mScorce = mObj.GetComponent<AudioSource>();
+            mScorce.Play();
         }
-        
-        mScorce.Play();
     }
 
     // Update is called once per frame
@@ -53,28 +52,28 @@ public class FlagView : MonoBehaviour
         {
             Flag1.sprite = Yflag1;
             VideoOneUI.SetActive(true);
-           mScorce.Pause();
+           mScorce?.Pause();
            Time.timeScale = 0f;
         }
         else if (collision.gameObject.CompareTag("Box2"))
         {
             Flag2.sprite = Bflag2;
             VideoTwoUI.SetActive(true);
-            mScorce.Pause();
+            mScorce?.Pause();
             Time.timeScale = 0f;
         }
         else if (collision.gameObject.CompareTag("Box4"))
         {
             Flag3.sprite = Gflag3;
             VideoThreeUI.SetActive(true);
-            mScorce.Pause();
+            mScorce?.Pause();
             Time.timeScale = 0f;
         }
         else if (collision.gameObject.CompareTag("Box6"))
         {
             Flag4.sprite = Rflag4;
             VideoFourUI.SetActive(true);
-            mScorce.Pause();
+            mScorce?.Pause();
             Time.timeScale = 0f;
         }
         else if (collision.gameObject.CompareTag("Exit"))

@@ -72,8 +72,11 @@ public class PlayerController : MonoBehaviour
 
     public void Jump()
     {
+        if (IsGrounded())
+        {
             anim.SetBool("isJumping", true);
             rb2d.AddForce(Vector2.up * JumpForce, ForceMode2D.Impulse);
+        }
     }
 
     private void OnCollisionEnter2D(Collision2D collision)
@@ -84,7 +87,7 @@ public class PlayerController : MonoBehaviour
             if (collision.gameObject.CompareTag("Ground"))
             {
                 anim.SetBool("isJumping", false);
-                if (Move > 0.01)
+                if (Mathf.Abs(Move) > 0.01)
                 {
                     anim.Play("run");
                 }

@@ -125,6 +125,11 @@ public class StartChallenge : MonoBehaviour
     }
     public void check()
     {
+        // An answer already given closes the question shortly; a second click scores nothing.
+        if (IsInvoking("close"))
+        {
+            return;
+        }
         String itemName = EventSystem.current.currentSelectedGameObject.name;
         button = GameObject.Find(itemName).GetComponent<Button>();
         // An answer button tagged neither True nor False does nothing.
@@ -160,6 +165,8 @@ public class StartChallenge : MonoBehaviour
     public void endtime()
     {
         Questions[num - 1].SetActive(false);
+        Hint.SetActive(false);
+        HintUI.SetActive(false);
         Cards.SetActive(true);
         PW.SetActive(true);
         Timer.SetActive(false);
@@ -248,7 +255,7 @@ public class StartChallenge : MonoBehaviour
     }
     public void SolveQuestion()
     {
-        if(coins >= 50)
+        if(coins >= 50 && !IsInvoking("close"))
         {
             HintUI.SetActive(false);
             // Every child except the one named Image must carry a Button, or GetComponent returns

@@ -1,8 +1,8 @@
 /*
  * Counts down a question's time limit. starttimer resets timer to t and arms it. On each frame
  * while armed and above zero, it takes off the frame time, shows the remaining seconds as two
- * digits and sets the fill to the fraction left. In every other frame it calls endtime on the
- * StartChallenge found on gameObject.
+ * digits and sets the fill to the fraction left. When an armed countdown runs out, it disarms and
+ * calls endtime on the StartChallenge found on gameObject.
  */
 using TMPro;
 using UnityEngine;
@@ -33,14 +33,15 @@ public class Timer : MonoBehaviour
         if (start && timer > 0)
         {
             timer -= Time.deltaTime;
-            secound = timer % 70;
+            secound = timer;
             uiText.text = secound.ToString("00");
             // InverseLerp gives timer / t clamped to 0..1; for example t = 10 and timer = 2.5 give
             // a fill of 0.25.
             uiFill.fillAmount = Mathf.InverseLerp(0, t, timer);
         }
-        else
+        else if (start)
         {
+            start = false;
             gameObject.GetComponent<StartChallenge>().endtime();
         }
     }

@@ -44,6 +44,7 @@ public class ChallengeTests
         string closed = Host.Run("wait 15");
         Assert.Equal("", Question(closed));
         Assert.Contains("Card1: button locked\nCard2: button\n", closed);
+        Assert.DoesNotContain("Hint: button", closed);
     }
 
     [Fact]
@@ -87,6 +88,7 @@ public class ChallengeTests
         for (int card = 1; card <= 5; card++)
         {
             Host.Run("click Card" + card);
+            Host.Run(card <= 3 ? "click A" : "click C");
             Host.Run(card <= 3 ? "click A" : "click C");
             Host.Run("wait 0.25");
         }

@@ -24,6 +24,7 @@ public class LevelTests
         string fallen = Host.Run("place Player -20 -7");
         Assert.Contains("Player: at (-8.19, -7.00)", fallen);
         Assert.Contains("GameOverUI: GameOverUI", fallen);
+        Assert.Contains("velocity (0.00, 7.00)", Host.Run("key space"));
     }
 
     [Fact]
